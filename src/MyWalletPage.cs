@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; showing and hiding come from UIBase.
+/// </summary>
+public class MyWalletPage : UIBase {
+}

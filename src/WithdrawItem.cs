@@ -1,0 +1,7 @@
+using UnityEngine;
+/*
+提现项物体
+*/
+public class WithdrawItem : MonoBehaviour {
+   
+}
