@@ -72,8 +72,8 @@ public class PlayerInfoCtro : CSingleton<PlayerInfoCtro>
 
     public bool CanWithdraw()
     {
-        // True once today's count has reached WithdrawDayTimes.
-        if (playerInfoData.withdrawTimes >= WithdrawDayTimes)
+        // True while today's count is under WithdrawDayTimes.
+        if (playerInfoData.withdrawTimes < WithdrawDayTimes)
             return true;
         else
             return false;

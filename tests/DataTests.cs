@@ -74,4 +74,16 @@ public class DataTests : GameTest
         PlayerInfoCtro.Instance.RefreshData();
         Assert.Equal(0, PlayerInfoCtro.playerInfoData.withdrawTimes);
     }
+
+    [Fact]
+    public void CanWithdrawUntilTodaysCountReachesTheLimit()
+    {
+        PlayerInfoCtro.Instance.ForChu();
+        Assert.True(PlayerInfoCtro.Instance.CanWithdraw());
+        for (int i = 0; i < PlayerInfoCtro.Instance.WithdrawDayTimes; i++)
+            PlayerInfoCtro.Instance.SuccessWithdraw(1);
+        Assert.False(PlayerInfoCtro.Instance.CanWithdraw());
+        PlayerInfoCtro.Instance.RefreshData();
+        Assert.True(PlayerInfoCtro.Instance.CanWithdraw());
+    }
 }
