@@ -163,7 +163,7 @@ namespace UnityEngine
         void Resume(IEnumerator routine)
         {
             if (routine.MoveNext())
-                routines.Add((routine, Host.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0), Time.frameCount));
+                routines.Add((routine, Host.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0), Host.frame));
         }
 
         internal void RunFrame()
@@ -176,7 +176,7 @@ namespace UnityEngine
                 invokes[k] = (i.method, i.at + i.rate, i.rate);
                 Call(i.method);
             }
-            foreach (var r in routines.Where(r => r.at <= Host.time && r.frame < Time.frameCount).ToList())
+            foreach (var r in routines.Where(r => r.at <= Host.time && r.frame < Host.frame).ToList())
             {
                 routines.Remove(r);
                 Resume(r.routine);
@@ -226,8 +226,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time => (float)Host.time;
-        public static float deltaTime;
-        public static int frameCount;
     }
 
     public static class Resources
@@ -238,7 +236,7 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object
         {
             Type type = typeof(Resources).Assembly.GetTypes().First(t => t.Name == path.Split('/').Last());
-            return Host.Make(type, type.Name, null, false).gameObject as T;
+            return Host.Make(type, type.Name, false).gameObject as T;
         }
     }
 
@@ -250,22 +248,23 @@ namespace UnityEngine
         public static readonly List<GameObject> roots = new List<GameObject>();
         public static Action<string> sceneLoading;
         internal static double time;
+        internal static int frame;
 
         /// <summary>
-        /// Builds a script's object in the scene, under parent or as a root.
+        /// Builds a script's object as a root of the scene.
         /// </summary>
-        public static T Build<T>(Transform parent = null) where T : MonoBehaviour => (T)Make(typeof(T), typeof(T).Name, parent, true);
+        public static T Build<T>() where T : MonoBehaviour => (T)Make(typeof(T), typeof(T).Name, true);
 
         // Each public GameObject or Component field gets a child named after the field; a field of a
         // script type gets a prefab built the same way and kept out of the scene.
-        internal static MonoBehaviour Make(Type type, string name, Transform parent, bool inScene)
+        internal static MonoBehaviour Make(Type type, string name, bool inScene)
         {
             var go = new GameObject(name, false);
             var mb = (MonoBehaviour)go.AddComponent(type);
             foreach (var f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
                 if (typeof(MonoBehaviour).IsAssignableFrom(f.FieldType))
-                    f.SetValue(mb, Make(f.FieldType, f.Name, null, false));
+                    f.SetValue(mb, Make(f.FieldType, f.Name, false));
                 else if (f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType))
                 {
                     var child = new GameObject(f.Name, false);
@@ -273,9 +272,7 @@ namespace UnityEngine
                     f.SetValue(mb, f.FieldType == typeof(GameObject) ? child : typeof(Transform).IsAssignableFrom(f.FieldType) ? child.transform : child.AddComponent(f.FieldType));
                 }
             }
-            if (inScene && parent != null)
-                go.transform.parent = parent;
-            else if (inScene)
+            if (inScene)
             {
                 roots.Add(go);
                 go.Wake();
@@ -284,14 +281,13 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One frame: Start where not yet run, Update, then invokes, coroutines and tweens.
+        /// One frame of 0.02 s: Start where not yet run, Update, then invokes, coroutines and tweens.
         /// </summary>
-        public static void Step(float deltaTime = 0.02f)
+        public static void Step()
         {
-            time += deltaTime;
-            Time.deltaTime = deltaTime;
-            Time.frameCount++;
-            var behaviours = Active().ToList();
+            time += 0.02;
+            frame++;
+            var behaviours = Active(roots).ToList();
             foreach (var b in behaviours.Where(b => !b.started))
             {
                 b.started = true;
@@ -301,20 +297,13 @@ namespace UnityEngine
                 b.Call("Update");
             foreach (var b in behaviours.Where(b => b.gameObject.activeInHierarchy))
                 b.RunFrame();
-            DG.Tweening.Tweener.StepAll(deltaTime);
+            DG.Tweening.Tweener.StepAll(0.02f);
         }
 
-        static IEnumerable<MonoBehaviour> Active()
+        static IEnumerable<MonoBehaviour> Active(IEnumerable<GameObject> list)
         {
-            var open = new Stack<GameObject>(roots.Where(r => r.activeSelf).Reverse());
-            while (open.Count > 0)
-            {
-                var go = open.Pop();
-                foreach (var b in go.components.OfType<MonoBehaviour>())
-                    yield return b;
-                foreach (var child in go.transform.children.AsEnumerable().Reverse().Where(c => c.gameObject.activeSelf))
-                    open.Push(child.gameObject);
-            }
+            return list.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()
+                .Concat(Active(g.transform.children.Select(c => c.gameObject))));
         }
     }
 }

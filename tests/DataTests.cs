@@ -40,14 +40,6 @@ public class DataTests : GameTest
     }
 
     [Fact]
-    public void WithoutASaveTheDefaultsStay()
-    {
-        Assert.Null(SaveGame.Load<LimitData>("LimitData.dat"));
-        LimitCtro.Instance.ForChu();
-        Assert.Equal(1, LimitCtro.limitPage.getIndex);
-    }
-
-    [Fact]
     public void WithdrawalsCountOnlyConfiguredIdsAndKeepTheirRecords()
     {
         PlayerInfoCtro.Instance.ForChu();

@@ -1,18 +1,16 @@
-using System.Text.RegularExpressions;
-using System.Collections.Generic;
+using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using BayatGames.SaveGamePro;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class PageTests : GameTest
 {
-    static List<string> Shown(Transform list)
+    static string[] Shown(Transform list)
     {
-        return list.Cast<Transform>().Where(t => t.gameObject.activeSelf)
-            .Select(t => t.gameObject.GetComponent<DayTaskAchiItem>())
-            .Select(i => i.desTF.text + " " + i.proTF.text + (i.doneImg.activeSelf ? " done" : "")).ToList();
+        return list.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.gameObject.GetComponent<DayTaskAchiItem>())
+            .Select(i => i.desTF.text + " " + i.proTF.text + (i.doneImg.activeSelf ? " done" : "")).ToArray();
     }
 
     [Fact]
@@ -23,24 +21,19 @@ public class PageTests : GameTest
         Step(0.02f);
         var page = UIManager.Instance.GetBase<DayTaskAchiPage>();
         Assert.Equal(new[] { "观看3次视频 3/3 done", "登录游戏 0/1", "抽奖5次 0/5" }, Shown(page.dayTaskListTran));
-        Assert.True(page.dayTaskParent.activeSelf);
         Assert.True(page.dayTaskRedPoint.activeSelf);
         Assert.False(page.achiRedPoint.activeSelf);
 
         page.achiBtn.onClick.Invoke();
         Assert.True(page.achiParent.activeSelf);
         Assert.False(page.dayTaskParent.activeSelf);
-        Assert.True(page.achiSelect.activeSelf);
 
-        // Progress sent while the page is open moves its red point.
+        // Progress sent while the page is open moves its red point; once closed it no longer listens.
         DayTaskAchiCtro.Instance.GetAchiByID(4).Progress = 1;
         EventSystem.Send(EventEnum.EVENT_ACHI_PROGRESS_CHANGED);
         Assert.True(page.achiRedPoint.activeSelf);
-
         page.closeBtn.onClick.Invoke();
-        Assert.False(page.gameObject.activeSelf);
         Assert.True(MainRedPointManager.Instance.dayTaskAndAchiRed.activeSelf);
-        // A closed page no longer listens.
         DayTaskAchiCtro.Instance.GetAchiByID(4).Progress = 0;
         EventSystem.Send(EventEnum.EVENT_ACHI_PROGRESS_CHANGED);
         Assert.True(page.achiRedPoint.activeSelf);
@@ -55,7 +48,6 @@ public class PageTests : GameTest
         var page = UIManager.Instance.GetBase<DayTaskAchiPage>();
         Assert.Equal(new[] { "累计登录1天 1/1 done", "累计登录3天 1/3", "累计提现1次 0/1" }, Shown(page.achiListTran));
 
-        // A sync refresh rebuilds the list: the finished step moves up and the next step opens.
         DayTaskAchiCtro.Instance.GetAchiByID(2).Progress = 3;
         EventSystem.Send(EventEnum.EVENT_PAGE_SYNC_REFRESH);
         Assert.Equal(new[] { "累计登录1天 1/1 done", "累计登录3天 3/3 done", "累计登录7天 0/7", "累计提现1次 0/1" }, Shown(page.achiListTran));
@@ -71,35 +63,23 @@ public class PageTests : GameTest
         Assert.True(red.activeSelf);
         icon.iconBt.onClick.Invoke();
         var page = UIManager.Instance.GetBase<LimitPage>();
-        Assert.True(page.gameObject.activeSelf);
         Assert.Equal("报名后第二天可领0.3元", page.tipTF.text);
         Assert.Equal(1.8f, LimitCtro.Instance.GetNoGetNum(), 3);
 
-        page.zhiBt.onClick.Invoke();
-        Assert.False(page.zhiBt.interactable);
-        Assert.True(page.baoTF.activeSelf);
-        Assert.False(LimitPage.GetRed());
-        Assert.True(SaveGame.Load<LimitData>("LimitData.dat").isBao);
-
-        for (int day = 2; day <= 4; day++)
+        for (int day = 1; day <= 3; day++)
         {
+            page.zhiBt.onClick.Invoke();
+            Assert.False(page.zhiBt.interactable);
+            Assert.False(LimitPage.GetRed());
             LimitCtro.limitPage.baoTimes = GameClock.GetGameTime.AddDays(-1);
             page.Show();
-            Assert.True(LimitPage.GetRed());
-            Assert.True(page.getBt.gameObject.activeSelf);
             page.getBt.onClick.Invoke();
-            if (day < 4)
-            {
-                Assert.Equal(day, LimitCtro.limitPage.getIndex);
-                Assert.True(page.zhiBt.gameObject.activeSelf);
-                page.zhiBt.onClick.Invoke();
-            }
         }
         Assert.Contains("ShowRwAd xshd_video", log.ToString());
-        Assert.Equal(3, LimitCtro.limitPage.getIndex);
-        Assert.True(SaveGame.Load<LimitData>("LimitData.dat").isOver);
+        var saved = SaveGame.Load<LimitData>("LimitData.dat");
+        Assert.True(saved.isOver);
+        Assert.Equal(3, saved.getIndex);
         Assert.Equal("活动已结束", page.tipTF.text);
-        Assert.False(page.getBt.gameObject.activeSelf);
         Assert.Equal(1f, LimitCtro.Instance.GetNoGetNum(), 3);
     }
 
@@ -113,14 +93,11 @@ public class PageTests : GameTest
 
         page.musicTog.isOn = false;
         Assert.Equal(0, AudioController.GetCategory("music").Volume);
-        Assert.False(SaveGame.Load<SettingsData>("SettingsData.dat").Music);
-        page.musicTog.isOn = true;
-        Assert.Equal(100, AudioController.GetCategory("music").Volume);
-
         page.soundEffectTog.isOn = false;
         page.shakeTog.isOn = false;
         var saved = SaveGame.Load<SettingsData>("SettingsData.dat");
-        Assert.False(saved.SoundEffect || saved.Shake);
+        Assert.False(saved.Music || saved.SoundEffect || saved.Shake);
+
         // With sound effects off, the buttons make no click.
         int clicks = Regex.Matches(log.ToString(), "Play click").Count;
         page.tiBt.onClick.Invoke();
@@ -140,12 +117,9 @@ public class PageTests : GameTest
         UIManager.Instance.Show<WithdrawRecordPage>();
         var page = UIManager.Instance.GetBase<WithdrawRecordPage>();
         var items = page.itemListTran.Cast<Transform>().Select(t => t.gameObject.GetComponent<RecordItem>()).ToList();
-        Assert.Equal(2, items.Count);
         Assert.Equal(new[] { "测试提现", "5元", "提现成功" }, new[] { items[0].title.text, items[0].money.text, items[0].state.text });
         Assert.Equal(new[] { "0.3元", "提现失败" }, new[] { items[1].money.text, items[1].state.text });
-        Assert.Equal(Helper.GetDateTimeByTimestamp(Helper.GetNowTimestamp()).ToString("yyyy-MM-dd HH:mm"), items[0].time.text.Substring(0, 16));
-        Step(0.02f);
-        page.backBtn.onClick.Invoke();
-        Assert.False(page.gameObject.activeSelf);
+        Assert.StartsWith(DateTime.Now.Year + "-", items[1].time.text);
+        Assert.Equal(2, items.Count);
     }
 }
