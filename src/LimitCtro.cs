@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using EasyExcelGenerated;
 using UnityEngine;
 public class LimitCtro : CSingleton<LimitCtro> {
-    public static LimitData limitPage = new LimitData();
+    public static LimitData limitData = new LimitData();
 
     List<LimitConfig> limitConfigs = new List<LimitConfig>();
     public void ForChu()
@@ -11,13 +11,13 @@ public class LimitCtro : CSingleton<LimitCtro> {
         LimitData p = BayatGames.SaveGamePro.SaveGame.Load<LimitData>("LimitData.dat");
         if (p != null)
         {
-            limitPage = p;
+            limitData = p;
         }
     }
 
     public void Save()
     {
-        BayatGames.SaveGamePro.SaveGame.Save("LimitData.dat", limitPage);
+        BayatGames.SaveGamePro.SaveGame.Save("LimitData.dat", limitData);
     }
 
     /// <summary>
@@ -35,7 +35,7 @@ public class LimitCtro : CSingleton<LimitCtro> {
         float sum = 0;
         for(int i = 0;i<limitConfigs.Count;i++)
         {
-            if (i + 1 >= limitPage.getIndex)
+            if (i + 1 >= limitData.getIndex)
                 sum += limitConfigs[i].hbRew;
         }
 
@@ -79,7 +79,7 @@ public class LimitIcon : MonoBehaviour
 
     public void ShowIcon(object o = null)
     {
-        gameObject.SetActive(!LimitCtro.limitPage.isOver);
+        gameObject.SetActive(!LimitCtro.limitData.isOver);
     }
 
     public void InitRed(object o = null)

@@ -27,11 +27,11 @@ public class LimitPage : UIBase {
 
     void ZhiBtClick()
     {
-        Util.Singleton<AdControl>.Instance.UMDaySave("xshd_apply", limitDic[LimitCtro.limitPage.getIndex].hbRew.ToString());
+        Util.Singleton<AdControl>.Instance.UMDaySave("xshd_apply", limitDic[LimitCtro.limitData.getIndex].hbRew.ToString());
         // Marks this step as applied and stamps the game time. ChangeUI then disables apply until
         // the day changes.
-        LimitCtro.limitPage.isBao = true;
-        LimitCtro.limitPage.baoTimes = GameClock.GetGameTime;
+        LimitCtro.limitData.isBao = true;
+        LimitCtro.limitData.baoTimes = GameClock.GetGameTime;
         LimitCtro.Instance.Save();
 
         ChangeUI();
@@ -40,19 +40,19 @@ public class LimitPage : UIBase {
     {
         // The claim runs only inside the rewarded-ad callback.
         AndroidControl.Callback cb = new AndroidControl.Callback(() => {
-            Util.Singleton<AdControl>.Instance.UMDaySave("xshd_get", limitDic[LimitCtro.limitPage.getIndex].hbRew.ToString());
-            LimitCtro.limitPage.getIndex++;
+            Util.Singleton<AdControl>.Instance.UMDaySave("xshd_get", limitDic[LimitCtro.limitData.getIndex].hbRew.ToString());
+            LimitCtro.limitData.getIndex++;
             // If no config exists for the next day, step back so getIndex still names a valid key,
             // and end the event.
-            if(limitDic.ContainsKey(LimitCtro.limitPage.getIndex))
+            if(limitDic.ContainsKey(LimitCtro.limitData.getIndex))
             {
-                LimitCtro.limitPage.isBao = false;
+                LimitCtro.limitData.isBao = false;
                 LimitCtro.Instance.Save();
             }
             else
             {
-                LimitCtro.limitPage.getIndex--;
-                LimitCtro.limitPage.isOver = true;
+                LimitCtro.limitData.getIndex--;
+                LimitCtro.limitData.isOver = true;
                 LimitCtro.Instance.Save();
             }
             ChangeUI();
@@ -93,26 +93,26 @@ public class LimitPage : UIBase {
         getBt.gameObject.SetActive(false);
         baoTF.SetActive(false);
 
-        numTF.text = limitDic[LimitCtro.limitPage.getIndex].hbTip;
-        tipTF.text = limitDic[LimitCtro.limitPage.getIndex].baoTip;
+        numTF.text = limitDic[LimitCtro.limitData.getIndex].hbTip;
+        tipTF.text = limitDic[LimitCtro.limitData.getIndex].baoTip;
 
         zhiBt.interactable = true;
         // Order of precedence: over; applied on an earlier day (claim); applied today (apply
         // disabled); not applied (apply).
-        if (LimitCtro.limitPage.isOver)
+        if (LimitCtro.limitData.isOver)
         {
             tipTF.gameObject.SetActive(true);
             tipTF.text = "活动已结束";
         }
         else
         {
-            if (LimitCtro.limitPage.isBao)
+            if (LimitCtro.limitData.isBao)
             {
                 tipTF.gameObject.SetActive(true);
-                if (!GameClock.GetGameTime.IsSameDay(LimitCtro.limitPage.baoTimes))
+                if (!GameClock.GetGameTime.IsSameDay(LimitCtro.limitData.baoTimes))
                 {
                     getBt.gameObject.SetActive(true);
-                    tipTF.text = limitDic[LimitCtro.limitPage.getIndex].preTip;
+                    tipTF.text = limitDic[LimitCtro.limitData.getIndex].preTip;
                 }
                 else
                 {
@@ -129,7 +129,7 @@ public class LimitPage : UIBase {
                 baoTF.SetActive(false);
                 tipTF.gameObject.SetActive(true);
 
-                tipTF.text = limitDic[LimitCtro.limitPage.getIndex].preTip;
+                tipTF.text = limitDic[LimitCtro.limitData.getIndex].preTip;
             }
         }
     }
@@ -138,7 +138,7 @@ public class LimitPage : UIBase {
     {
         bool b = true;
         // The red point shows unless the current step was applied today.
-        if (LimitCtro.limitPage.isBao && GameClock.GetGameTime.IsSameDay(LimitCtro.limitPage.baoTimes))
+        if (LimitCtro.limitData.isBao && GameClock.GetGameTime.IsSameDay(LimitCtro.limitData.baoTimes))
         {
             b = false;
         }

@@ -14,14 +14,14 @@ public class DataTests : GameTest
         LoadCtro.loadData.name = "玩家";
         LoadCtro.Save();
         var bao = new DateTime(2026, 12, 1, 8, 30, 0);
-        LimitCtro.limitPage.baoTimes = bao;
-        LimitCtro.limitPage.getIndex = 2;
+        LimitCtro.limitData.baoTimes = bao;
+        LimitCtro.limitData.getIndex = 2;
         LimitCtro.Instance.Save();
         SettingsCtro.Instance.SaveShakeState(false);
 
         GuideCtro.guideData = null;
         LoadCtro.loadData = null;
-        LimitCtro.limitPage = null;
+        LimitCtro.limitData = null;
         SettingsCtro.settingsData = null;
         GuideCtro.Instance.ForChu();
         LoadCtro.Instance.ForChu();
@@ -33,8 +33,8 @@ public class DataTests : GameTest
         Assert.Equal(11, GuideCtro.guideData.guideDic.Count);
         Assert.Equal(2, GuideCtro.guideData.guideDic[(GuideType)3]);
         Assert.Equal("玩家", LoadCtro.loadData.name);
-        Assert.Equal(bao, LimitCtro.limitPage.baoTimes);
-        Assert.Equal(2, LimitCtro.limitPage.getIndex);
+        Assert.Equal(bao, LimitCtro.limitData.baoTimes);
+        Assert.Equal(2, LimitCtro.limitData.getIndex);
         Assert.False(SettingsCtro.settingsData.Shake);
         Assert.True(SettingsCtro.settingsData.Music);
     }

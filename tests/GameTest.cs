@@ -30,7 +30,7 @@ public abstract class GameTest : IDisposable
         Host.sceneLoading = name => loadedScene = name;
         GuideCtro.guideData = new GuideData();
         LoadCtro.loadData = new LoadData();
-        LimitCtro.limitPage = new LimitData();
+        LimitCtro.limitData = new LimitData();
         PlayerInfoCtro.playerInfoData = new PlayerInfoData();
         SettingsCtro.settingsData = new SettingsData();
         DayTaskAchiCtro.dayTaskAchiData = new DayTaskAchiData();

@@ -67,7 +67,7 @@ public class LoadingTests : GameTest
 
         Assert.Equal(4, GuideCtro.guideData.guideIndex);
         Assert.Equal("u1", LoadCtro.loadData.userId);
-        Assert.Equal(2, LimitCtro.limitPage.getIndex);
+        Assert.Equal(2, LimitCtro.limitData.getIndex);
         Assert.Equal(1, PlayerInfoCtro.playerInfoData.withdrawTimes);
         Assert.False(SettingsCtro.settingsData.Music);
         Assert.Equal(7, DayTaskAchiCtro.Instance.GetAchiByID(1).Progress);

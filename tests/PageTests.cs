@@ -71,7 +71,7 @@ public class PageTests : GameTest
             page.zhiBt.onClick.Invoke();
             Assert.False(page.zhiBt.interactable);
             Assert.False(LimitPage.GetRed());
-            LimitCtro.limitPage.baoTimes = GameClock.GetGameTime.AddDays(-1);
+            LimitCtro.limitData.baoTimes = GameClock.GetGameTime.AddDays(-1);
             page.Show();
             page.getBt.onClick.Invoke();
         }
