@@ -9,10 +9,10 @@ public class GuideCtro : MonoSingleton<GuideCtro> {
   
     public void ForChu()
     {
-        GuideData dayTaskAndAchieveData = BayatGames.SaveGamePro.SaveGame.Load<GuideData>("GuideData.dat");
-        if (dayTaskAndAchieveData != null)
+        GuideData p = BayatGames.SaveGamePro.SaveGame.Load<GuideData>("GuideData.dat");
+        if (p != null)
         {
-            guideData = dayTaskAndAchieveData;
+            guideData = p;
         }
     }
 

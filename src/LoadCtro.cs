@@ -8,10 +8,10 @@ public class LoadCtro : MonoSingleton<LoadCtro> {
   
     public void ForChu()
     {
-        LoadData dayTaskAndAchieveData = BayatGames.SaveGamePro.SaveGame.Load<LoadData>("LoadData.dat");
-        if (dayTaskAndAchieveData != null)
+        LoadData p = BayatGames.SaveGamePro.SaveGame.Load<LoadData>("LoadData.dat");
+        if (p != null)
         {
-            loadData = dayTaskAndAchieveData;
+            loadData = p;
         }
     }
 
