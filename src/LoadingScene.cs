@@ -70,11 +70,11 @@ public class LoadingScene : MonoBehaviour {
         }
     }
 
-    int t;
+    int pollCount;
     public void InitWX()
     {
-        Debug.Log(t);
-        t++;
+        Debug.Log(pollCount);
+        pollCount++;
 
         // Polls every 0.2 s until server time succeeds. Without a login, it takes the anonymous
         // path before loading.
