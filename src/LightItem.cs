@@ -34,7 +34,7 @@ public class LightItem : MonoBehaviour
             red.SetActive(false);
             wx.SetActive(true);
             monTF.text = config.Num + "元";
-        };
+        }
 
         bigImg.SetActive(config.isBig==1);
     }
